@@ -189,7 +189,7 @@ public static class Scenes
 	{
 		foreach (var x in new[] { -2.8f, 2.8f })
 		{
-			Trigger(new GameObject("Wall") { tag = "wall" }, false).transform.position = new Vector3(x, 0f, 0f);
+			new GameObject("Wall") { tag = "wall" }.AddComponent<Collider2D>().transform.position = new Vector3(x, 0f, 0f);
 			Trigger(new GameObject("Bwall") { tag = "Bwall" }).transform.position = new Vector3(x * 3f, 0f, 0f);
 		}
 	}
@@ -206,9 +206,9 @@ public static class Scenes
 		return child;
 	}
 
-	static GameObject Trigger(GameObject g, bool isTrigger = true)
+	static GameObject Trigger(GameObject g)
 	{
-		g.AddComponent<Collider2D>().isTrigger = isTrigger;
+		g.AddComponent<Collider2D>().isTrigger = true;
 		return g;
 	}
 

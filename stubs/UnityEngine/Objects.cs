@@ -159,10 +159,13 @@ namespace UnityEngine
 			return new[] { this }.Concat(transform.children.SelectMany(c => c.gameObject.Tree()));
 		}
 
-		internal IEnumerable<MonoBehaviour> Scripts()
+		/// <summary>The components of type T on the object and its children, the object's first.</summary>
+		internal IEnumerable<T> InTree<T>()
 		{
-			return Tree().SelectMany(g => g.components).OfType<MonoBehaviour>();
+			return Tree().SelectMany(g => g.components).OfType<T>();
 		}
+
+		internal IEnumerable<MonoBehaviour> Scripts() { return InTree<MonoBehaviour>(); }
 
 		internal void Remove()
 		{
@@ -192,7 +195,7 @@ namespace UnityEngine
 		/// <summary>The object itself first, then its children.</summary>
 		public T GetComponentInChildren<T>()
 		{
-			return gameObject.Tree().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+			return gameObject.InTree<T>().FirstOrDefault();
 		}
 	}
 
