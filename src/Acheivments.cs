@@ -40,10 +40,8 @@ public class Acheivments : MonoBehaviour {
 			} else {
 				Debug.Log("Logg In Failure");
 			}
-});
 
-		// Reports are sent even if authentication has not finished, since Authenticate is
-		// asynchronous.
+		// Reports are sent from the sign-in's answer, since Authenticate is asynchronous.
 		highscore = PlayerPrefs.GetInt ("highscore", 0);
 		
 		// Each threshold is checked on its own, so a score of 160 reports the first five
@@ -115,16 +113,17 @@ public class Acheivments : MonoBehaviour {
 				
 			});
 			}
+});
 	}
 
 	void OnClick(){
 		Social.localUser.Authenticate((bool success) => {
 			if (success) {
 				//Who cares
+				Social.ShowAchievementsUI ();
 			} else {
 				Debug.Log("Logg In Failure");
 			}
 		});
-		Social.ShowAchievementsUI ();
 	}
 }

@@ -143,7 +143,7 @@ public class BirdMovement : MonoBehaviour {
 								if (godmode && score_godmode == 0) {
 										godmode = false;
 								}
-								rigidbody2D.AddForce (Vector2.right * 4);
+								rigidbody2D.AddForce (Vector2.right * horizontal_speed);
 						}		
 						
 						//The tilting of the sparrow

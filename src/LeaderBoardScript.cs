@@ -20,7 +20,6 @@ public class LeaderBoardScript : MonoBehaviour {
 		//couldn't use simple Login fn as it needs to be called inside to pass highscore 
 		Social.localUser.Authenticate((bool success) => {
 			
-		});
 
 				Social.ReportScore(highscore,Leaderboard, (bool success1) => {
 					if (success1){
@@ -29,5 +28,6 @@ public class LeaderBoardScript : MonoBehaviour {
 					Debug.Log("Score not reported due to no connection");
 				}
 			});
+		});
 		}
 }

@@ -39,11 +39,12 @@ public class Score : MonoBehaviour {
 	}
 	void OnDestroy()
 	{
+		if(instance != this){ return;}
 		instance = null;
 		PlayerPrefs.SetInt("highscore",highscore);
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		// Escape (the Android back button) saves the high score before quitting.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{

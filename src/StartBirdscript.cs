@@ -33,8 +33,7 @@ public class StartBirdscript : MonoBehaviour
 		else{
 			animator.SetBool("Trans",false);
 
-			// The rightward push is a fixed 4, not horizontal_speed.
-			rigidbody2D.AddForce(Vector2.right*4);
+			rigidbody2D.AddForce(Vector2.right*horizontal_speed);
 			
 			if(rigidbody2D.velocity.y>=0)
 				transform.rotation=Quaternion.Euler(0,0,0);

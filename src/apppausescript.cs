@@ -5,7 +5,7 @@ public class apppausescript : MonoBehaviour {
 	/// <summary>
 	/// Quits the app when the Android back button maps to Escape.
 	/// </summary>
-	void FixedUpdate () 
+	void Update () 
 	{
 			
 			//exit on pressing back button in mobiles

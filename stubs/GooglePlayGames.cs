@@ -1,5 +1,6 @@
-// Stand-in for the Google Play Games plug-in (no sign-in service): sign-in succeeds, achievements and the
-// best score of each leaderboard are kept in memory, and the UIs print what is kept.
+// Stand-in for the Google Play Games plug-in (no sign-in service): sign-in succeeds on the next frame, and
+// until then reports fail and the achievements UI does not show; achievements and the best score of each
+// leaderboard are kept in memory, and the UIs print what is kept.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,7 +10,9 @@ namespace GooglePlayGames
 {
 	public class PlayGamesPlatform : ISocialPlatform, ILocalUser
 	{
-		static readonly PlayGamesPlatform platform = new PlayGamesPlatform();
+		static PlayGamesPlatform platform = new PlayGamesPlatform();
+		bool signedIn;
+		List<Action<bool>> signingIn;
 		readonly List<string> unlocked = new List<string>();
 		readonly Dictionary<string, long> best = new Dictionary<string, long>();
 
@@ -17,10 +20,32 @@ namespace GooglePlayGames
 
 		public ILocalUser localUser { get { return this; } }
 
-		public void Authenticate(Action<bool> callback) { callback(true); }
+		/// <summary>Answers at once when signed in; else every caller gets its answer on the next frame.</summary>
+		public void Authenticate(Action<bool> callback)
+		{
+			if (signedIn)
+				callback(true);
+			else if (signingIn != null)
+				signingIn.Add(callback);
+			else
+			{
+				signingIn = new List<Action<bool>> { callback };
+				Engine.Later(() =>
+				{
+					signedIn = true;
+					signingIn.ForEach(answer => answer(true));
+					signingIn = null;
+				});
+			}
+		}
 
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
+			if (!signedIn)
+			{
+				callback(false);
+				return;
+			}
 			if (progress >= 100.0 && !unlocked.Contains(achievementID))
 				unlocked.Add(achievementID);
 			callback(true);
@@ -28,6 +53,11 @@ namespace GooglePlayGames
 
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
+			if (!signedIn)
+			{
+				callback(false);
+				return;
+			}
 			if (!best.TryGetValue(board, out var kept) || score > kept)
 				best[board] = score;
 			callback(true);
@@ -35,7 +65,10 @@ namespace GooglePlayGames
 
 		public void ShowAchievementsUI()
 		{
-			Console.WriteLine("achievements unlocked: " + (unlocked.Count == 0 ? "none" : string.Join(", ", unlocked)));
+			if (!signedIn)
+				Console.WriteLine("achievements: not signed in");
+			else
+				Console.WriteLine("achievements unlocked: " + (unlocked.Count == 0 ? "none" : string.Join(", ", unlocked)));
 		}
 
 		public void ShowLeaderboardUI(string board) { Console.WriteLine("leaderboard " + board + ": best " + best[board]); }

@@ -28,6 +28,8 @@ public class GameTests
 		PlayerPrefs.SetInt("mute", mute);
 		Time.timeScale = 1f;
 		Application.quit = false;
+		// A fresh launch: nobody is signed in to Google Play Games yet.
+		typeof(GooglePlayGames.PlayGamesPlatform).GetField("platform", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new GooglePlayGames.PlayGamesPlatform());
 		Scenes.Register();
 		Application.LoadLevel(scene);
 		Engine.Frame();
@@ -330,6 +332,11 @@ public class GameTests
 		Run("back");
 		Assert.Equal(1, PlayerPrefs.GetInt("highscore", -1));
 		Assert.True(Application.quit);
+		// A fresh launch that leaves the game before the first tap keeps the stored high score.
+		Load(1, highscore: 7);
+		typeof(Score).GetField("highscore", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+		Run("pause", "click Home");
+		Assert.Equal(7, PlayerPrefs.GetInt("highscore", -1));
 	}
 
 	[Fact]
@@ -354,6 +361,7 @@ public class GameTests
 	[Fact]
 	public void AchievementsReachedByTheHighScoreAreReportedAndShown()
 	{
+		// Each click comes before the scene's sign-in has answered.
 		Load(0, highscore: 0);
 		Run("click Achievements");
 		Assert.Contains("achievements unlocked: none", Said());
@@ -369,6 +377,7 @@ public class GameTests
 	public void TheLeaderboardGetsTheSavedHighScore()
 	{
 		Load(0, highscore: 42);
+		// The click comes before the scene's sign-in has answered.
 		Run("click Leaderboard");
 		Assert.Contains("leaderboard YOUR_LEADERBOARD_ID: best 42", Said());
 	}

@@ -241,6 +241,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
+		static List<Action> later = new List<Action>();
 		internal static double now;
 
 		/// <summary>The builder of each scene, by its index, for Application.LoadLevel.</summary>
@@ -254,11 +255,17 @@ namespace UnityEngine
 			public float rate;
 		}
 
-		/// <summary>One frame of 0.02 s: pending Starts; while time runs, FixedUpdate, the rigidbodies'
-		/// step and the due Invokes; then Update.</summary>
+		/// <summary>What a stand-in service answers on the next frame, whether or not time runs.</summary>
+		internal static void Later(Action answer) { later.Add(answer); }
+
+		/// <summary>One frame of 0.02 s: the answers of the last frame's requests; pending Starts; while
+		/// time runs, FixedUpdate, the rigidbodies' step and the due Invokes; then Update.</summary>
 		public static void Frame()
 		{
 			Input.NextFrame();
+			var answers = later;
+			later = new List<Action>();
+			answers.ForEach(answer => answer());
 			StartPending();
 			if (Time.timeScale > 0)
 			{
