@@ -7,12 +7,12 @@ using UnityEngine;
 public class Advertisement
  : MonoBehaviour {
 
-    private const string unity_ad_id1 = 	"YOUR_ADMOB_BANNER_ID";
-    private const string unity_ad_id2 =	"YOUR_ADMOB_INTERSTITIAL_ID";//v2 screenad
+    private const string banner_id = 	"YOUR_ADMOB_BANNER_ID";
+    private const string interstitial_id =	"YOUR_ADMOB_INTERSTITIAL_ID";//v2 screenad
 
     AdMobPlugin admob;
 	public bool gameover;
-	int no;
+	int bg;
 	int closecount; bool flag=true;bool flag2=true;
 	int playedgamecount;
 	
@@ -25,9 +25,9 @@ public class Advertisement
 	void Start () {
 				
 		admob = GetComponent<AdMobPlugin>();
-		admob.CreateBanner(unity_ad_id1,AdMobPlugin.AdSize.SMART_BANNER, false, unity_ad_id2, false);
+		admob.CreateBanner(banner_id,AdMobPlugin.AdSize.SMART_BANNER, false, interstitial_id, false);
 
-		no=PlayerPrefs.GetInt("BG",0);	
+		bg=PlayerPrefs.GetInt("BG",0);	
 		// Polls every 0.5 s instead of reacting to events, so flags keep each request to a single
 		// call per scene load.
 		InvokeRepeating("Ads",0.0f,0.5f);
@@ -52,7 +52,7 @@ public class Advertisement
 		
 		// "BG" is read once in Start, so this uses the value stored before GameManager advanced
 		// it.
-		if(gameover && flag && no==3){
+		if(gameover && flag && bg==3){
 			flag=false;
 			admob.RequestInterstitial();
 		}
