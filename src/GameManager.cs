@@ -28,8 +28,8 @@ public class GameManager : MonoBehaviour {
 	Vector3 v; 
 
 		//List to limit the no of Eggs in the gameplay
-	List <GameObject> rls; 
-	List <GameObject> bls; 
+	List <GameObject> leftpool; 
+	List <GameObject> rightpool; 
  
 	int j;
 	int k;
@@ -70,21 +70,21 @@ public class GameManager : MonoBehaviour {
 				Instantiate (sky);
 				Instantiate (Grass);
 		//Our lsit that we'll use to store left bird eggs
-		rls=new List<GameObject>();
+		leftpool=new List<GameObject>();
 		// Five pooled eggs per side cap how many can be on screen at once; spawns are skipped when
 		// all are active.
 		for (int i = 0; i <5 ; i++) {
 			GameObject ob1=(GameObject)GameObject.Instantiate (LeftBirdEgg);
 			ob1.SetActive(false);
-			rls.Add(ob1);
+			leftpool.Add(ob1);
 		}
 
 		//Our lsit that we'll use to store right bird eggs
-		bls=new List<GameObject>();
+		rightpool=new List<GameObject>();
 		for (int i = 0; i <5 ; i++) {
 			GameObject ob1=(GameObject)GameObject.Instantiate (RightBirdEgg);
 			ob1.SetActive(false);
-			bls.Add(ob1);
+			rightpool.Add(ob1);
 		}
 		
 			pobj = (GameObject)GameObject.Instantiate (Special_egg);
@@ -165,12 +165,12 @@ public class GameManager : MonoBehaviour {
 								}
 							if (flag) {
 									//Instianting left bird egg in randoms locations
-									for(int i=0 ; i<rls.Count;i++){ 
-											if (!rls [i].activeInHierarchy) {
-													rls [i].transform.position = v;
+									for(int i=0 ; i<leftpool.Count;i++){ 
+											if (!leftpool [i].activeInHierarchy) {
+													leftpool [i].transform.position = v;
 													
-													rls [i].transform.rotation = Quaternion.Euler (0, 0, 0);
-													rls [i].SetActive (true);
+													leftpool [i].transform.rotation = Quaternion.Euler (0, 0, 0);
+													leftpool [i].SetActive (true);
 													break;
 											}
 									}
@@ -211,13 +211,13 @@ public class GameManager : MonoBehaviour {
 									}
 											}
 							if (flag) {
-									for (int i=0 ; i<bls.Count;i++) { 
+									for (int i=0 ; i<rightpool.Count;i++) { 
 						
-											if (!bls [i].activeInHierarchy) {
+											if (!rightpool [i].activeInHierarchy) {
 												//position of the egg
-											bls [i].transform.position = v;
-													bls [i].transform.rotation = Quaternion.Euler (0, 0, 0);
-											bls [i].SetActive (true);
+											rightpool [i].transform.position = v;
+													rightpool [i].transform.rotation = Quaternion.Euler (0, 0, 0);
+											rightpool [i].SetActive (true);
 									 
 													//Periodically generating the special egg
 													if (j < 20) {

@@ -92,8 +92,8 @@ public class GameTests
 			Assert.NotNull(GameObject.Find("BackGround" + after));
 			Assert.Single(new[] { 1, 2, 3 }, n => GameObject.Find("BackGround" + n) != null);
 		}
-		var left = Field<List<GameObject>>(Manager, "rls");
-		var right = Field<List<GameObject>>(Manager, "bls");
+		var left = Field<List<GameObject>>(Manager, "leftpool");
+		var right = Field<List<GameObject>>(Manager, "rightpool");
 		Assert.Equal(5, left.Count);
 		Assert.Equal(5, right.Count);
 		Assert.All(left.Concat(right).Append(Field<GameObject>(Manager, "pobj")), egg => Assert.False(egg.activeSelf));
@@ -156,7 +156,7 @@ public class GameTests
 
 		// Four eggs across the left eggs' row leave no spot 0.8 away from all of them.
 		ReturnEggsToPool();
-		var pool = Field<List<GameObject>>(Manager, "rls");
+		var pool = Field<List<GameObject>>(Manager, "leftpool");
 		foreach (var (egg, x) in pool.Zip(new[] { -1.8f, -0.6f, 0.6f, 1.8f }))
 		{
 			egg.transform.position = new Vector3(x, 5.5f, 0f);
